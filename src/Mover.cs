@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class Mover : MonoBehaviour {
+
+
+	public bool mover;
+	public string tipo_obstaculo;
+
+	public float speed = 3f;
+
+	
+	// Use this for initialization
+	void Awake ()
+	{
+		// Restores the last saved position, so a pushed obstacle stays moved across room visits.
+		if (tipo_obstaculo.Equals ("muro")) {
+			this.transform.position = MainController.Instance.posic_obstaculo;
+		} else if (tipo_obstaculo.Equals ("pasadizo")) {
+			this.transform.position = MainController.Instance.posic_obstaculo_2;
+		}
+	}
+	
+	// Update is called once per frame
+	void FixedUpdate () {
+		if (mover) {
+				if (Input.GetKey (KeyCode.UpArrow)) {
+						Vector3 v = this.transform.position;
+
+						// Movement stops once y passes 2.5 or -2.5; it can overshoot slightly by
+						// one step.
+						if (v.y <= 2.5) {
+								this.transform.position += Vector3.up * speed * Time.deltaTime;
+						}
+				} else if (Input.GetKey (KeyCode.DownArrow)) {
+
+						if (this.transform.position.y >= -2.5) {
+								this.transform.position += Vector3.down * speed * Time.deltaTime;
+
+						}
+				}
+
+				// Saved every physics step while active so the room reload sees the latest spot.
+				MainController.Instance.posic_obstaculo = this.transform.position; // SAVE
+		}
+	}
+}
