@@ -40,7 +40,11 @@ public class Mover : MonoBehaviour {
 				}
 
 				// Saved every physics step while active so the room reload sees the latest spot.
-				MainController.Instance.posic_obstaculo = this.transform.position; // SAVE
+				if (tipo_obstaculo.Equals ("muro")) {
+					MainController.Instance.posic_obstaculo = this.transform.position; // SAVE
+				} else if (tipo_obstaculo.Equals ("pasadizo")) {
+					MainController.Instance.posic_obstaculo_2 = this.transform.position;
+				}
 		}
 	}
 }
