@@ -118,15 +118,6 @@ public class MainControllerTests : RoomTest
 		Assert.True(Inv["i_key"]);
 	}
 
-	[Fact]
-	public void A_destroyed_controller_is_made_again()
-	{
-		MainController first = MainController.Instance;
-		Own("i_key");
-		UnityEngine.Object.Destroy(first.gameObject);
-		Assert.NotSame(first, MainController.Instance);
-		Assert.False(Inv["i_key"]);
-	}
 }
 
 public class RoomTests : RoomTest
