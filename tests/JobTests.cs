@@ -117,7 +117,6 @@ public class MainControllerTests : RoomTest
 		Assert.Same(first, MainController.Instance);
 		Assert.True(Inv["i_key"]);
 	}
-
 }
 
 public class RoomTests : RoomTest
