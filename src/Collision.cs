@@ -11,7 +11,7 @@ public class Collision : MonoBehaviour {
 	
 	void Update () {
 		if (pulsar) {
-			if ((Input.GetKeyDown ("space") || Input.GetKeyDown ("enter"))){
+			if ((Input.GetKeyDown ("space") || Input.GetKeyDown ("return") || Input.GetKeyDown ("enter"))){
 				// Text must be an existing inventory key, or the write adds a new entry.
 				MainController.Instance.Inventary[text] = true;
 				firstPapire.SetActive(true);

@@ -19,8 +19,7 @@ public class Mover_Mesa : MonoBehaviour {
 		if (MainController.Instance.Inventary["i_spell_2"]){
 
 				if(Input.GetKeyDown("space")){
-					// Releasing works from anywhere; grabbing needs the player to have touched the
-					// trigger, and pulsar is never reset on exit.
+					// Releasing works from anywhere; grabbing needs the player at the trigger.
 					if(comprobar == false){
 						mov_Play.permitir = true;
 						comprobar = true;
@@ -39,6 +38,12 @@ public class Mover_Mesa : MonoBehaviour {
 			pulsar = true;
 		}
 		
+	}
+	
+	void OnTriggerExit2D(Collider2D other){
+		if (other.gameObject.tag == "Player") {
+			pulsar = false;
+		}
 	}
 
 }

@@ -19,8 +19,7 @@ public class Mover_Mesa1 : MonoBehaviour {
 		if (MainController.Instance.Inventary["i_spell_2"]){
 			
 			if(Input.GetKeyDown("space")){
-				// Releasing needs no proximity; grabbing needs pulsar, which stays true after
-				// first contact.
+				// Releasing needs no proximity; grabbing needs the player at the trigger.
 				if(comprobar == false){
 					mov_Play.permitir = true;
 					comprobar = true;
@@ -39,6 +38,12 @@ public class Mover_Mesa1 : MonoBehaviour {
 			pulsar = true;
 		}
 		
+	}
+	
+	void OnTriggerExit2D(Collider2D other){
+		if (other.gameObject.tag == "Player") {
+			pulsar = false;
+		}
 	}
 	
 }

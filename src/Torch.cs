@@ -21,13 +21,14 @@ public class Torch : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (pulsar) {
-			if ((Input.GetKeyDown ("space") || Input.GetKeyDown ("enter"))) {
+			if ((Input.GetKeyDown ("space") || Input.GetKeyDown ("return") || Input.GetKeyDown ("enter"))) {
 
 				// Making the door a trigger lets the player pass; the press repeats harmlessly.
 				door.GetComponent<BoxCollider2D>().isTrigger = true;
 				
 				// change sprite animation-
 				animator.SetBool ("Open", true);
+				door_sound.Play ();
 
 			}
 		}

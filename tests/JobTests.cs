@@ -281,7 +281,7 @@ public class TorchAndIconTests : RoomTest
 	public void A_torch_opens_its_door_from_near()
 	{
 		BoxCollider2D door = Make<BoxCollider2D>();
-		Torch torch = Make<Torch>(t => { t.door = door.gameObject; t.animator = t.gameObject.AddComponent<Animator>(); });
+		Torch torch = Make<Torch>(t => { t.door = door.gameObject; t.animator = t.gameObject.AddComponent<Animator>(); t.door_sound = t.gameObject.AddComponent<AudioSource>(); });
 		Press(torch, "space");
 		Assert.False(door.isTrigger);
 		Touch(torch, Player());

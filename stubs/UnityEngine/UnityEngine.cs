@@ -205,7 +205,11 @@ namespace UnityEngine
 
 	public class SpriteRenderer : Behaviour { }
 
-	public class AudioSource : Behaviour { }
+	public class AudioSource : Behaviour
+	{
+		/// <summary>No sound here: the call is taken and nothing plays.</summary>
+		public void Play() { }
+	}
 
 	public sealed class HideInInspector : Attribute { }
 }
