@@ -5,8 +5,8 @@ public class Movimiento_Player : MonoBehaviour
 	public float speed = 3f;
 	public bool permitir = true;
 	public Animator animator;
-	private GameObject[] array;
-	private GameObject[] array2;
+	private GameObject[] doors;
+	private GameObject[] lavas;
 
 	void summoningEnd(){
 		animator.SetInteger("walk", 0);
@@ -21,19 +21,19 @@ public class Movimiento_Player : MonoBehaviour
 		string destiny = MainController.Instance.destiny;
 
 		//Activar puertas spell_1//
-		array = GameObject.FindGameObjectsWithTag ("door");
-		for (int i = 0; i < array.Length; i++) {
+		doors = GameObject.FindGameObjectsWithTag ("door");
+		for (int i = 0; i < doors.Length; i++) {
 			// Doors become walk-through triggers once spell 1 is held; otherwise they block as
 			// solid colliders.
-			array [i].GetComponent<BoxCollider2D>().isTrigger = MainController.Instance.Inventary ["i_spell_1"];		
+			doors [i].GetComponent<BoxCollider2D>().isTrigger = MainController.Instance.Inventary ["i_spell_1"];		
 		}
 
 		// Desactivar lava spell 3//
 
-		array2 = GameObject.FindGameObjectsWithTag ("lava");
-		for (int i = 0; i < array2.Length; i++) {
+		lavas = GameObject.FindGameObjectsWithTag ("lava");
+		for (int i = 0; i < lavas.Length; i++) {
 			// Lava likewise becomes passable with spell 3.
-			array2 [i].GetComponent<BoxCollider2D>().isTrigger = MainController.Instance.Inventary ["i_spell_3"];		
+			lavas [i].GetComponent<BoxCollider2D>().isTrigger = MainController.Instance.Inventary ["i_spell_3"];		
 		}
 		
 		// An unlisted destiny or origin leaves the player at the scene's own placement, as on
