@@ -20,8 +20,7 @@ public class Item_show : MonoBehaviour {
 				// An item can only be collected once its recipe is owned.
 				if (pulsar && MainController.Instance.Inventary [recipe_father]) {
 						if (Input.GetKeyDown ("space")) {
-								string name_i = "i_" + floor_item;
-								MainController.Instance.Inventary [name_i] = true; // recoger item
+								MainController.Instance.Inventary ["i_" + floor_item] = true; // recoger item
 								// Clearing the floor flag keeps the item from reappearing when the
 								// room is reloaded.
 								MainController.Instance.Inventary [floor_item] = false;

@@ -24,11 +24,9 @@ public class Mover : MonoBehaviour {
 	void FixedUpdate () {
 		if (mover) {
 				if (Input.GetKey (KeyCode.UpArrow)) {
-						Vector3 v = this.transform.position;
-
 						// Movement stops once y passes 2.5 or -2.5; it can overshoot slightly by
 						// one step.
-						if (v.y <= 2.5) {
+						if (this.transform.position.y <= 2.5) {
 								this.transform.position += Vector3.up * speed * Time.deltaTime;
 						}
 				} else if (Input.GetKey (KeyCode.DownArrow)) {
